@@ -61,6 +61,8 @@ public class DataCenter : MonoBehaviour
     [System.NonSerialized]
     public static bool enableBreak = true;
     [System.NonSerialized]
+    public static bool gameStart = true;
+    [System.NonSerialized]
     public static bool enableSpawnOnce = true;
     [System.NonSerialized]
     public static bool enableSpawnOnceB = true;
