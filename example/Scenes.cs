@@ -29,7 +29,7 @@ public static class Scenes
 		camera.AddComponent<Shake> ();
 		GameObject dragon = Make ("Player");
 		dragon.tag = "Player";
-		dragon.AddComponent<BoxCollider> ().isTrigger = true;
+		dragon.AddComponent<BoxCollider> ();
 		ControlsMouse controls = dragon.AddComponent<ControlsMouse> ();
 		controls._limitHorizontal = 10;
 		controls._limitVertical = 5;
