@@ -11,6 +11,7 @@ public class GuardTowerControl : UnityEngine.MonoBehaviour
 	public UnityEngine.GameObject CollapsedObject;
 	public UnityEngine.GameObject CollapseEffect;
 	public UnityEngine.Texture2D MapIcon;
+	public LevelStatus LevelStatus;
 	
 	private System.Int32 Veer;
 	private System.Boolean Destroyed;
@@ -49,6 +50,8 @@ public class GuardTowerControl : UnityEngine.MonoBehaviour
 			UnityEngine.Object.Instantiate ( this.CollapseEffect, this.transform.position, Quaternion.identity );
 			UnityEngine.Object.Instantiate ( this.CollapsedObject, this.transform.position + new Vector3 ( 0, 0, 0 ), Quaternion.identity ); //Creat a broken version of the object
 			this.Destroyed = true;
+			this.LevelStatus.EnemyCount--;
+			this.LevelStatus.GoldCount += this.GoldValue;
 		}
 		if ( !( this.transform.position.y <= GameObject.Find ("Water").transform.position.y - 3 ) )
 		this.CollapsedObject.transform.Translate ( new Vector3 ( 0, 1, 0 ) * Time.deltaTime, Space.World );

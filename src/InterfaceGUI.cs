@@ -33,6 +33,7 @@ public class InterfaceGUI : UnityEngine.MonoBehaviour
 	public void  Update (){
 		// Once the shown value goes below zero it stops updating.
 		if ( int.Parse ( this.HealthString ) >= 0 ) this.HealthString = global::Player.Health.ToString ();
+		this.GoldString = this.LevelStatus.GoldCount.ToString ();
 	}
 	
 	public void  OnGUI (){

@@ -5,7 +5,7 @@ using UnityEngine;
 public class LevelStatus : MonoBehaviour{
 	
 	public int EnemyCount = 6;
-	private int GoldCount;
+	public int GoldCount;
 	public Score Score;
 	
 	public virtual void Update () {
