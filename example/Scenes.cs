@@ -84,7 +84,7 @@ public static class Scenes
 	}
 
 	// A pickup with its two looks, before and after it is collected.
-	static T Pickup<T> (string name, string before, string after) where T : Component
+	public static T Pickup<T> (string name, string before, string after) where T : Component
 	{
 		GameObject pickup = Engine.Prefab (name);
 		Make (before, pickup.transform);

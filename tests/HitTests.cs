@@ -3,14 +3,6 @@ using Xunit;
 
 public class HitTests : SceneTest
 {
-	static GameObject Box (string name, Vector3 position, bool trigger)
-	{
-		GameObject box = new GameObject (name);
-		box.transform.position = position;
-		box.AddComponent<BoxCollider> ().isTrigger = trigger;
-		return box;
-	}
-
 	[Fact]
 	public void CrashAndDie ()
 	{
@@ -19,7 +11,6 @@ public class HitTests : SceneTest
 		player._controlDelay = 0;
 		player.displayFor = 1;
 		player._streak = 7;
-		Input.mousePosition = new Vector3 (400, 300, 0);
 		GameObject rock = Box ("Rock", Vector3.zero, true);
 		Engine.Step ();
 		Assert.Equal (1, player._streak);

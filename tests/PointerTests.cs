@@ -9,7 +9,6 @@ public class PointerTests : SceneTest
 		GameObject camera = new GameObject ("Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera> ();
-		Input.mousePosition = new Vector3 (400, 300, 0);
 	}
 
 	static void Click ()
@@ -53,6 +52,28 @@ public class PointerTests : SceneTest
 		Click ();
 		Assert.True (lit ("Speed3"));
 		Assert.False (lit ("Steering1"));
+	}
+
+	[Fact]
+	public void MenuHelpers ()
+	{
+		LoadURL link = null;
+		Engine.RegisterScene ("Home", () => link = new GameObject ("Home").AddComponent<LoadURL> ());
+		Engine.RegisterScene ("Game", () => new GameObject ("Game").AddComponent<LoadLevel> ()._level = 0);
+		Object.DontDestroyOnLoad (Camera.main);
+		Box ("Menu button", new Vector3 (0, 0, 10), false).AddComponent<loadMenu> ().levelname = "Game";
+		Box ("Exit", new Vector3 (0, 0, 20), false).AddComponent<ExitButton> ();
+		Click ();
+		Assert.Equal ("Game", Application.loadedLevelName);
+		Assert.NotNull (GameObject.Find ("Exit"));
+		Assert.False (Application.quitRequested);
+
+		Engine.Step ();
+		Assert.Equal (0, Application.loadedLevel);
+		Engine.Step ();
+		Assert.Equal (new[] { link.URLLink }, Application.openedURLs);
+		Click ();
+		Assert.True (Application.quitRequested);
 	}
 
 	[Fact]

@@ -10,6 +10,16 @@ public abstract class SceneTest
 	{
 		Engine.Reset ();
 		Debug.output = System.IO.TextWriter.Null;
+		// The middle of the screen steers the dragon to the origin.
+		Input.mousePosition = new Vector3 (400, 300, 0);
+	}
+
+	protected static GameObject Box (string name, Vector3 position, bool trigger)
+	{
+		GameObject box = new GameObject (name);
+		box.transform.position = position;
+		box.AddComponent<BoxCollider> ().isTrigger = trigger;
+		return box;
 	}
 
 	protected static void Near (float expected, float actual)

@@ -28,4 +28,20 @@ public class SteerTests : SceneTest
 		Assert.True (player._splashEffect.enableEmission);
 		Near (position.x, player._splashEffect.transform.position.x);
 	}
+
+	[Fact]
+	public void OnlyControlsMouseClampsTheTarget ()
+	{
+		Player player = Scenes.Player ();
+		Input.mousePosition = new Vector3 (1200, -300, 0);
+		Engine.Step ();
+		Assert.Equal (new Vector3 (10, -5, 0), player._targetPos);
+
+		Object.Destroy (player.GetComponent<ControlsMouse> ());
+		ControlsMobile mobile = player.gameObject.AddComponent<ControlsMobile> ();
+		mobile._limitHorizontal = 10;
+		mobile._limitVertical = 5;
+		Engine.Step (2);
+		Assert.Equal (new Vector3 (20, -10, 0), player._targetPos);
+	}
 }
