@@ -7,7 +7,6 @@ namespace UnityEngine
 {
 	public enum WrapMode
 	{
-		Default = 0,
 		Once = 1
 	}
 

@@ -67,11 +67,6 @@ namespace UnityEngine
 		{
 			return new Vector3 (v.X, v.Y, v.Z);
 		}
-
-		public override string ToString ()
-		{
-			return string.Format ("({0:F1}, {1:F1}, {2:F1})", x, y, z);
-		}
 	}
 
 	public struct Vector4
