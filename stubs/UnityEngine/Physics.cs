@@ -161,12 +161,7 @@ namespace UnityEngine
 
 		internal static List<Collider> Active ()
 		{
-			List<Collider> active = new List<Collider> ();
-			foreach (GameObject gameObject in Engine.objects)
-				if (gameObject.activeInHierarchy)
-					foreach (Component component in gameObject.components)
-						if (component is Collider && ((Collider) component).enabled) active.Add ((Collider) component);
-			return active;
+			return Engine.Live<Collider> (collider => collider.enabled);
 		}
 
 		internal static bool Overlap (Collider a, Collider b)
