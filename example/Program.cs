@@ -13,8 +13,6 @@ public static class Program
 
 	public static void Main ()
 	{
-		// The scripts log every frame while a shield or flame runs.
-		Debug.output = System.IO.TextWriter.Null;
 		Scenes.Register ();
 		Application.LoadLevel ("Home");
 		Engine.Step (2);

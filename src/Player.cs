@@ -154,12 +154,12 @@ public class Player : MonoBehaviour
 			hasFlame = true;
 		}
 		
-		if(hasFlame == df) {
+		if(hasFlame == df && !myFlameObj.active) {
 			StartCoroutine(turnOffFlame());
 			Debug.Log("flame activated");
 		}
 		
-		if(killSheep == df) {
+		if(killSheep == df && !bloodFX.active) {
 			StartCoroutine(DeadSheep());
 		}
 		

@@ -53,9 +53,7 @@ public class HitTests : SceneTest
 	{
 		Player player = Scenes.Player ();
 		player._flySpeed = 2;
-		GameObject sheep = Box ("Sheep", new Vector3 (0, 0, 5), true);
-		sheep.AddComponent<AudioSource> ();
-		sheep.AddComponent<sheepTrigger> ();
+		GameObject sheep = PlaceSheep ();
 		// Only the Player counts.
 		Box ("Stone", new Vector3 (0, 0, 5), false);
 		Engine.Step ();
@@ -75,6 +73,23 @@ public class HitTests : SceneTest
 		Assert.True (player.bloodFX.active);
 		Engine.Run (0.2f);
 		Assert.False (player.bloodFX.active);
+
+		// A second sheep soon after shows its own blood time.
+		sheep = PlaceSheep ();
+		Engine.Step ();
+		sheep.transform.position = Vector3.zero;
+		Engine.Step ();
+		Engine.Run (4.8f);
+		Assert.True (player.bloodFX.active);
+	}
+
+	// A sheep ahead of the dragon, to be moved onto it once it has started.
+	static GameObject PlaceSheep ()
+	{
+		GameObject sheep = Box ("Sheep", new Vector3 (0, 0, 5), true);
+		sheep.AddComponent<AudioSource> ();
+		sheep.AddComponent<sheepTrigger> ();
+		return sheep;
 	}
 
 	[Fact]

@@ -162,14 +162,14 @@ public class TrackTests : SceneTest
 		Engine.Run (0.3f);
 		Assert.False (player.hasFlame || player.myFlameObj.active);
 
-		// Streaks 40 to 140, in steps of 20, light it too, once the coroutines of the last flame,
-		// one started a frame, have all run out.
-		Engine.Run (10);
+		// Streaks 40 to 140, in steps of 20, light it too, each time for its own 10 s.
 		player._streak = 50;
 		Engine.Step ();
 		Assert.False (player.hasFlame);
 		player._streak = 140;
 		Engine.Step ();
+		player._streak = 141;
+		Engine.Run (9.8f);
 		Assert.True (player.myFlameObj.active);
 	}
 
