@@ -124,7 +124,7 @@ public static class Scenes
 		controls._limitVertical = 5;
 		Player player = dragon.AddComponent<Player> ();
 		player.deadScene = "end";
-		player._scoreText = Text ("Score");
+		player._scoreText = Text ("Score text");
 		player._speedText = Text ("Speed");
 		player._streakText = Text ("Streak");
 		player.GUI1 = Make ("Health picture");
