@@ -48,7 +48,7 @@ public class GuardTowerControl : UnityEngine.MonoBehaviour
 		if ( !this.Destroyed ) // Create collapse effect
 		{
 			UnityEngine.Object.Instantiate ( this.CollapseEffect, this.transform.position, Quaternion.identity );
-			UnityEngine.Object.Instantiate ( this.CollapsedObject, this.transform.position + new Vector3 ( 0, 0, 0 ), Quaternion.identity ); //Creat a broken version of the object
+			this.CollapsedObject = (GameObject) UnityEngine.Object.Instantiate ( this.CollapsedObject, this.transform.position + new Vector3 ( 0, 0, 0 ), Quaternion.identity ); //Creat a broken version of the object
 			this.Destroyed = true;
 			this.LevelStatus.EnemyCount--;
 			this.LevelStatus.GoldCount += this.GoldValue;

@@ -27,7 +27,8 @@ public class LevelTests : SceneTest
 		Assert.InRange (towers[0].transform.position.y, -9, -7);
 		Assert.NotEqual (Vector3.zero, towers[0].transform.eulerAngles);
 		Assert.NotNull (GameObject.Find ("Collapse effect(Clone)"));
-		Assert.NotNull (GameObject.Find ("Wreck(Clone)"));
+		// The wreck spawned at the tower rises while the tower sinks.
+		Assert.InRange (GameObject.Find ("Wreck(Clone)").transform.position.y, -5, -3);
 		// Paid once, though the collapse runs every frame.
 		Assert.Equal (100, status.GoldCount);
 		Assert.Equal (1, status.EnemyCount);
