@@ -61,7 +61,7 @@ public class GuardTowerControl : UnityEngine.MonoBehaviour
 		UnityEngine.Object.Destroy ( this.gameObject, 3 );
 	}
 	
-	public void  Main (){
+	public void  Awake (){
 		// Flips the tilt direction about half the time.
 		if ( !( Random.value <= .5f ) )
 		this.Veer = -1;
