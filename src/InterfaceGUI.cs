@@ -20,11 +20,11 @@ public class InterfaceGUI : UnityEngine.MonoBehaviour
 	public  InterfaceGUI ()
 	{
 		this.HealthString = "0";
-		this.StatusPosY = UnityEngine.Screen.height / 6 - 70;
 		this.HUDPosX = -70;
 	}
 	
 	public void  Start (){
+		this.StatusPosY = UnityEngine.Screen.height / 6 - 70;
 		this._Player = GameObject.Find ("Player");
 		// The health read at start is taken as the maximum, so the bar is full at start.
 		this.MaxHealth = global::Player.Health;
