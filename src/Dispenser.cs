@@ -59,14 +59,13 @@ public class Dispenser : MonoBehaviour
 			if(_section=="obstacles")
 			{
 				Transform _obstaclesClone;
-				// Random.value scaled by the array length and floored picks a prefab index. For
-				// example, 0.7 with 3 prefabs gives 2.1, which becomes index 2.
-				_obstaclesClone=(Transform)Instantiate(_obstacles[(int)Mathf.Floor(Random.value*_obstacles.Length)],_thisTransform.position,Quaternion.identity);
+				// The integer Range leaves the length out, so it picks any prefab index.
+				_obstaclesClone=(Transform)Instantiate(_obstacles[Random.Range(0,_obstacles.Length)],_thisTransform.position,Quaternion.identity);
 				
 			}else if(_section=="rings")
 			{
 				Transform _ringsClone;
-				_ringsClone=(Transform)Instantiate(_rings[(int)Mathf.Floor(Random.value*_rings.Length)],_thisTransform.position,Quaternion.identity);
+				_ringsClone=(Transform)Instantiate(_rings[Random.Range(0,_rings.Length)],_thisTransform.position,Quaternion.identity);
 			}
 			
 		}

@@ -231,8 +231,8 @@ namespace UnityEngine
 	{
 		internal static System.Random generator = new System.Random (1);
 
-		// In 0..1, 1 left out, so that a floored index stays inside its array.
-		public static float value { get { return generator.NextSingle (); } }
+		// In 0..1, both ends can come.
+		public static float value { get { return generator.Next (0x1000001) / (float) 0x1000000; } }
 
 		// Both ends can come.
 		public static float Range (float min, float max)
