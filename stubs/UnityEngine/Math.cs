@@ -231,8 +231,7 @@ namespace UnityEngine
 	{
 		internal static System.Random generator = new System.Random (1);
 
-		// In 0..1, both ends can come.
-		public static float value { get { return generator.Next (0x1000001) / (float) 0x1000000; } }
+		public static float value { get { return Range (0f, 1f); } }
 
 		// Both ends can come.
 		public static float Range (float min, float max)
