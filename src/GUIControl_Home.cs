@@ -8,13 +8,12 @@ public class GUIControl_Home : UnityEngine.MonoBehaviour
 	public UnityEngine.GUIStyle playBtn;
 	public UnityEngine.GUIStyle moreGamesBtn;
 	public UnityEngine.GUIStyle textStyle;
-	private System.Boolean eanbleLoadingText;
+	private System.Boolean enableLoadingText;
 	public void  Start (){
-		this.eanbleLoadingText = false;
+		this.enableLoadingText = false;
 	}
 	
 	public void  OnGUI (){
-		 bool isTrue = true;
 		 // Centered by subtracting half the rect width from the screen middle. On an 800 px screen
 		 // the title spans 272 to 528.
 		 Rect tPos = new Rect ( ( Screen.width / 2 ) - 128, 96, 256, 128 );
@@ -22,13 +21,13 @@ public class GUIControl_Home : UnityEngine.MonoBehaviour
 		 Rect myPos = new Rect ( ( Screen.width / 2 ) - 64, ( Screen.height / 2 ) - 64, 128, 128 );
 		if ( GUI.Button ( myPos, string.Empty, this.playBtn ) )
 		{
-			this.eanbleLoadingText = true;
+			this.enableLoadingText = true;
 			Application.LoadLevel ("Game");
 		}
 		 Rect loadingPos = new Rect ( ( Screen.width / 2 ) - 128, ( Screen.height / 2 ) + 82, 256, 64 );
 		// The label shows only after Play is pressed.
-		if ( this.eanbleLoadingText == isTrue )
-		GUI.Label ( loadingPos, string.Format("NOW LOADING...",new System.Object[]{}), this.textStyle );
+		if ( this.enableLoadingText )
+		GUI.Label ( loadingPos, "NOW LOADING...", this.textStyle );
 		// Sits 67 px above the bottom with a height of 57, which leaves a 10 px margin.
 		Rect moreGamesPos = new Rect ( ( Screen.width / 2 ) - 64, Screen.height - 67, 128, 57 );
 		if ( GUI.Button ( moreGamesPos, string.Empty, this.moreGamesBtn ) )
