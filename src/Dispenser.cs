@@ -58,14 +58,12 @@ public class Dispenser : MonoBehaviour
 			_obstaclesRateCount=0;
 			if(_section=="obstacles")
 			{
-				Transform _obstaclesClone;
 				// The integer Range leaves the length out, so it picks any prefab index.
-				_obstaclesClone=(Transform)Instantiate(_obstacles[Random.Range(0,_obstacles.Length)],_thisTransform.position,Quaternion.identity);
+				Instantiate(_obstacles[Random.Range(0,_obstacles.Length)],_thisTransform.position,Quaternion.identity);
 				
 			}else if(_section=="rings")
 			{
-				Transform _ringsClone;
-				_ringsClone=(Transform)Instantiate(_rings[Random.Range(0,_rings.Length)],_thisTransform.position,Quaternion.identity);
+				Instantiate(_rings[Random.Range(0,_rings.Length)],_thisTransform.position,Quaternion.identity);
 			}
 			
 		}

@@ -31,7 +31,7 @@ public class ObjectHP : MonoBehaviour
 				DataCenter.updateHP = currentHealth;
 
 				if (currentHealth <= 0) {		//die
-						GameObject ragdollController = Instantiate (ragdoll, transform.position, transform.rotation) as GameObject;
+						Instantiate (ragdoll, transform.position, transform.rotation);
 			// The explosion appears at the last final-hit point recorded by TapToBreak, not at
 			// this object, and it is destroyed after 0.05 seconds.
 			GameObject explosionEffect = Instantiate (explosionCollider, DataCenter.hitFinalPt, transform.rotation) as GameObject;

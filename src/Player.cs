@@ -116,7 +116,6 @@ public class Player : MonoBehaviour
 
 	public virtual void Update () 
 	{	
-		bool df = true;
 		currentStreak = _streak;
 		
 		DataCenter.score = (int)_score;
@@ -144,7 +143,7 @@ public class Player : MonoBehaviour
 		}
 		
 		// shieldRunning keeps a second countdown from starting while one is active.
-		if(hasShield == df && shieldRunning == 0) {
+		if(hasShield && shieldRunning == 0) {
 			StartCoroutine(turnOffShield());
 			Debug.Log("shield activated");
 		}
@@ -154,12 +153,12 @@ public class Player : MonoBehaviour
 			hasFlame = true;
 		}
 		
-		if(hasFlame == df && !myFlameObj.active) {
+		if(hasFlame && !myFlameObj.active) {
 			StartCoroutine(turnOffFlame());
 			Debug.Log("flame activated");
 		}
 		
-		if(killSheep == df && !bloodFX.active) {
+		if(killSheep && !bloodFX.active) {
 			StartCoroutine(DeadSheep());
 		}
 		
@@ -255,7 +254,6 @@ public class Player : MonoBehaviour
 	
 	public virtual IEnumerator OnTriggerEnter(Collider other) 
 	{
-		bool df = true;
 		
 		// Objects tagged "spin" never cause damage or grant pickups here.
 		if(other.gameObject.tag != "spin") {
@@ -267,7 +265,7 @@ public class Player : MonoBehaviour
 		    }
 		    
 			// Damage applies only when not already hurt and with neither shield nor flame active.
-			if(_hurt<=0 && hasShield != df && hasFlame != df)
+			if(_hurt<=0 && !hasShield && !hasFlame)
 			{	
 				_hurt=1;
 				
@@ -312,15 +310,14 @@ public class Player : MonoBehaviour
         	if (animTime < 0) return;
         	animTime += Time.deltaTime;
         	// For example, animTime 1.5 gives alpha 0.5.
-        	float red2 =  1-((animTime / 3)) ;
+        	float fadeAlpha =  1-((animTime / 3)) ;
         	Color col = GUI1.guiTexture.color;
-     		col.a = red2;
+     		col.a = fadeAlpha;
      		GUI1.guiTexture.color = col;
 			
 			if(GUI1.guiTexture.color.a < 0) {
-			float red3 = (1f);
         	Color col2 = GUI1.guiTexture.color;
-     		col2.a = red3;
+     		col2.a = 1f;
      		GUI1.guiTexture.color = col2;
 			this.GUI1.guiTexture.enabled=false;
 					

@@ -18,7 +18,6 @@ public class TapToBreak : MonoBehaviour {
 		void Update ()
 		{
 				if(DataCenter.gameStart){
-				bool _hit = true;
 
 				//mouse
 				Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
@@ -29,8 +28,7 @@ public class TapToBreak : MonoBehaviour {
 						hitPt = hit.point;
 						hitPtVFX = new Vector3(hitPt.x + randomNumber, hitPt.y, -2);
 		
-						// Comparing with true passes only while DataCenter.enableBreak is true.
-						if (hit.collider.tag == "breakable" && DataCenter.enableBreak == _hit) {
+						if (hit.collider.tag == "breakable" && DataCenter.enableBreak) {
 								hit.collider.animation.Play ();
 				
 								currentTime = Time.time;
@@ -39,7 +37,7 @@ public class TapToBreak : MonoBehaviour {
 								if (currentTime - lastSpawnTime > DataCenter.hitIntervalTime) {
 										Smash ();
 										hitCounter ++;
-										GameObject scoreHitVFX = Instantiate (scoreVFX, hitPtVFX, transform.rotation) as GameObject;
+										Instantiate (scoreVFX, hitPtVFX, transform.rotation);
 										lastSpawnTime = currentTime;
 								}
 				
@@ -60,7 +58,7 @@ public class TapToBreak : MonoBehaviour {
 		
 				// reduce object's healthpoint
 				if (_hitController.currentHealth > 0) {
-						GameObject scoreHitFX = Instantiate (hitFX, hit.point, transform.rotation) as GameObject;
+						Instantiate (hitFX, hit.point, transform.rotation);
 						_hitController.currentHealth -= DataCenter.damagePoint;
 				
 						//score wen hit object boy

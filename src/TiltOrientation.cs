@@ -14,11 +14,6 @@ public class TiltOrientation : MonoBehaviour {
 		// Update is called once per frame
 		void Update () {
 
-		//mouse
-				Vector3 mousePos1;
-				mousePos1.x = Input.mousePosition.x;
-				mousePos1.y = Input.mousePosition.y;
-		
 				//horizontal
 				double x = this._initRotation.x - (Input.mousePosition.y * this._horizontal);
 				transform.eulerAngles = new Vector3((float)x, transform.eulerAngles.y, transform.eulerAngles.z);

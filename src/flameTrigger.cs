@@ -95,9 +95,8 @@ public class flameTrigger : MonoBehaviour
 				((Player)_player.GetComponent (typeof(Player)))._streakText.transform.localScale = _scale; 
 
 				
-				var _streakScaleX = _streakScale; 
 				Vector3 _scale2 = ((Player)_player.GetComponent (typeof(Player)))._streakText.transform.localScale; 
-				_scale2.x = _streakScaleX; 
+				_scale2.x = _streakScale; 
 				((Player)_player.GetComponent (typeof(Player)))._streakText.transform.localScale = _scale2; 
 			}
 			
@@ -108,9 +107,8 @@ public class flameTrigger : MonoBehaviour
 				_scale3.y = _maxScale; 
 				((Player)_player.GetComponent (typeof(Player)))._streakText.transform.localScale = _scale3; 
 				
-				var _maxScaleX = _maxScale; 
 				Vector3 _scale4 = ((Player)_player.GetComponent (typeof(Player)))._streakText.transform.localScale; 
-				_scale4.x = _maxScaleX; 
+				_scale4.x = _maxScale; 
 				((Player)_player.GetComponent (typeof(Player)))._streakText.transform.localScale = _scale4; 
 			}
 

@@ -64,11 +64,11 @@ public class sideDispencer : MonoBehaviour
 			if (_section == "obstacles")
 			{
 				// The prefab array needs at least one entry.
-				Transform obstacle = (Transform) (UnityEngine.Object.Instantiate(_obstacles[UnityEngine.Random.Range(0, _obstacles.Length)], _thisTransform.position, Quaternion.identity));
+				UnityEngine.Object.Instantiate(_obstacles[UnityEngine.Random.Range(0, _obstacles.Length)], _thisTransform.position, Quaternion.identity);
 			}
 			else if (_section == "rings")
 			{
-				Transform ring = (Transform) (UnityEngine.Object.Instantiate(_rings[UnityEngine.Random.Range(0, _rings.Length)], _thisTransform.position, Quaternion.identity));
+				UnityEngine.Object.Instantiate(_rings[UnityEngine.Random.Range(0, _rings.Length)], _thisTransform.position, Quaternion.identity);
 			}
 		}
 	}
