@@ -6,7 +6,7 @@ public class ExitButton : UnityEngine.MonoBehaviour
 	
 	public void  Awake (){
 		// Keeps the button alive across scene loads.
-		Object.DontDestroyOnLoad ( (  (Transform) this.transform ).gameObject );
+		Object.DontDestroyOnLoad ( this.transform.gameObject );
 	}
 	
 	/// <summary>

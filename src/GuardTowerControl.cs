@@ -42,13 +42,13 @@ public class GuardTowerControl : UnityEngine.MonoBehaviour
 		 this.transform.Translate ( new Vector3 ( ( Random.value - 0.5f ) * this.ShakeOnCollapse, ( Random.value - 0.5f ) * this.ShakeOnCollapse, ( Random.value - 0.5f ) * this.ShakeOnCollapse ) * Time.deltaTime, Space.World ); // Shake it along the way
 		 // Tilts 3 to 6 degrees per second on x and z, in the direction set by Veer, and spins 7
 		 // degrees per second on y.
-		 this.transform.Rotate ( new Vector3 ( (float) this.Veer * ( Random.value * 3 + 3 ), 7, (float) this.Veer * ( Random.value * 3 + 3 ) ) * Time.deltaTime, Space.World ); // Rotate it along the way
+		 this.transform.Rotate ( new Vector3 ( this.Veer * ( Random.value * 3 + 3 ), 7, this.Veer * ( Random.value * 3 + 3 ) ) * Time.deltaTime, Space.World ); // Rotate it along the way
 		// The flag spawns the effect and the broken object only once, although Collapse runs every
 		// frame.
 		if ( !this.Destroyed ) // Create collapse effect
 		{
 			UnityEngine.Object.Instantiate ( this.CollapseEffect, this.transform.position, Quaternion.identity );
-			this.CollapsedObject = (GameObject) UnityEngine.Object.Instantiate ( this.CollapsedObject, this.transform.position + new Vector3 ( 0, 0, 0 ), Quaternion.identity ); //Creat a broken version of the object
+			this.CollapsedObject = (GameObject) UnityEngine.Object.Instantiate ( this.CollapsedObject, this.transform.position, Quaternion.identity ); //Create a broken version of the object
 			this.Destroyed = true;
 			this.LevelStatus.EnemyCount--;
 			this.LevelStatus.GoldCount += this.GoldValue;

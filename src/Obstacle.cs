@@ -16,9 +16,7 @@ public class Obstacle : MonoBehaviour
 	{
 		_thisTransform = transform;
 
-		float obsiclePosition = obsicleHeight;
-
-		_thisTransform.transform.position = new Vector3 (_thisTransform.transform.position.x, obsicleHeight = obsiclePosition, _thisTransform.transform.position.z);
+		_thisTransform.position = new Vector3 (_thisTransform.position.x, obsicleHeight, _thisTransform.position.z);
 
 		_player = GameObject.FindGameObjectWithTag ("Player").transform;
 
@@ -44,8 +42,7 @@ public class Obstacle : MonoBehaviour
 		offSetPos.x = offSets;
 		_thisTransform.position = offSetPos;
 
-		float height = obsicleHeight;
-		transform.transform.position = new Vector3 (transform.transform.position.x, height = height, transform.transform.position.z);
+		transform.position = new Vector3 (transform.position.x, obsicleHeight, transform.position.z);
 
 		// Mirrors only when _flip is set and Random.value exceeds 0.5, about half the time.
 		if(_flip == true && !(Random.value <= 0.5f)){
