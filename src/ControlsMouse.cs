@@ -42,7 +42,4 @@ public class ControlsMouse : UnityEngine.MonoBehaviour
 		Gizmos.DrawLine (  new Vector3 ( this._limitHorizontal, - this._limitVertical, 0 ) ,  new Vector3 ( - this._limitHorizontal, - this._limitVertical, 0 )  );
 		Gizmos.DrawLine (  new Vector3 ( - this._limitHorizontal, - this._limitVertical, 0 ) ,  new Vector3 ( - this._limitHorizontal, this._limitVertical, 0 )  );
 	}
-	
-	
-	public void  Main (){}
-} //UnityScript
+}

@@ -15,6 +15,4 @@ public class ExitButton : UnityEngine.MonoBehaviour
 	public void  OnMouseDown (){
 		Application.Quit ();
 	}
-	
-	public void  Main (){}
-} //UnityScript
+}

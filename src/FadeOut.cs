@@ -47,7 +47,4 @@ public class FadeOut : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	
-	
-	public void  Main (){}
-} //UnityScript
+}

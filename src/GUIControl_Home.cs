@@ -33,6 +33,4 @@ public class GUIControl_Home : UnityEngine.MonoBehaviour
 		if ( GUI.Button ( moreGamesPos, string.Empty, this.moreGamesBtn ) )
 		Application.OpenURL (DataCenter.fanPageURL);
 	}
-	
-	public void  Main (){}
-} //UnityScript
+}

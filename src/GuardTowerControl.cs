@@ -66,4 +66,4 @@ public class GuardTowerControl : UnityEngine.MonoBehaviour
 		if ( !( Random.value <= .5f ) )
 		this.Veer = -1;
 	}
-} //UnityScript
+}

@@ -59,6 +59,4 @@ public class InterfaceGUI : UnityEngine.MonoBehaviour
 		GUI.Label ( new Rect( Screen.width * 0.27f, Screen.height * 0, 100, 20), GoldString);
 		GUI.Label ( new Rect (Screen.width * 0.2f - 10, this.StatusPosY - 90, 512, 128), "Dont Forget To Rate Us" );
 	}
-	
-	public void  Main (){}
-} //UnityScript
+}

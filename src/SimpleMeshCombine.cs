@@ -14,12 +14,9 @@ public class SimpleMeshCombine : MonoBehaviour
    	public  System.Boolean 			 _generateLightmapUV;
    	
    	
-   	public void  Main (){}
-   	
-   	
    	public SimpleMeshCombine()
    	{
    		// Default mesh name; a value set in the inspector replaces it after construction.
    		this.meshName = "Combined_Meshes";
    	}
-} //UnityScript
+}

@@ -21,7 +21,4 @@ public class SpeedEffect : UnityEngine.MonoBehaviour
 			else  this.particleEmitter.emit = false;
 		}
 	}
-	
-	
-	public void  Main (){}
-} //UnityScript
+}

@@ -10,6 +10,4 @@ public class dragonzBall : UnityEngine.MonoBehaviour
 		// Needs a "Player" object with a collider, or this throws.
 		Physics.IgnoreCollision (this.collider, this.dragon.collider);
 	}
-	
-	public void  Main (){}
-} //UnityScript
+}
