@@ -220,11 +220,6 @@ namespace UnityEngine
 			else if (value > max) value = max;
 			return value;
 		}
-
-		public static float Floor (float f)
-		{
-			return (float) Math.Floor (f);
-		}
 	}
 
 	public static class Random
